@@ -54,7 +54,7 @@ namespace QUAVIRIA
             Console.WriteLine("CopyRetrievedDataToArray2 for Contract {0}...", marketNumber);
             // A negative count means nothing was retrieved; zero falls through to the loop and
             // prints only the header line.
-            count = uaApi2.CopyRetrievedDataToArray2((short)0, out IntResultArray, out FltResultArray);
+            count = uaApi2.CopyRetrievedDataToArray2(0, out IntResultArray, out FltResultArray);
             if (count < 0)
             {
                 Console.WriteLine("No data found for contract {0}", marketNumber);
